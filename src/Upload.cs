@@ -1,0 +1,51 @@
+using System;
+using System.Net;
+using System.IO;
+using Tamir.SharpSsh;
+
+namespace QuikSnap
+{
+    class Upload
+    {
+
+        public void upload(String localdir, String filename)
+        {
+            if (Settings.Protocol.Equals("SFTP (Recommended)"))
+            {
+                Sftp session = new Sftp(Settings.Host, Settings.Username, Settings.Password); // host username password
+                session.Connect(Int32.Parse(Settings.Port));
+                session.Put(localdir + "/" + filename, Settings.Path + "/" + filename); // source dest
+                session.Close();
+                return;
+            }
+
+
+
+            if (Settings.Protocol.Equals("FTP") )
+            {
+
+                FtpWebRequest request = (FtpWebRequest)WebRequest.Create("ftp://" + Settings.Host + "/" + (Settings.Path) + "/" + filename); //  ftp://hostname/path/filename
+
+                request.UseBinary = true;// same as set ype I
+                request.Method = WebRequestMethods.Ftp.UploadFile;
+                request.Credentials = new NetworkCredential(Settings.Username, Settings.Password); // username/password
+                byte[] data = File.ReadAllBytes(localdir + "/" + filename); // full path
+                request.ContentLength = data.Length;
+
+                var outputStream = request.GetRequestStream();
+                try
+                {
+                    outputStream.Write(data, 0, data.Length);
+                }
+                finally
+                {
+                    if (outputStream != null)
+                        ((IDisposable)outputStream).Dispose();
+                }
+
+                FtpWebResponse response = (FtpWebResponse)request.GetResponse();
+                response.Close();
+            }
+        }
+    }
+}
