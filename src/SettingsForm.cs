@@ -44,6 +44,7 @@ namespace QuikSnap
         CheckBox saveToFileBox;
         Button saveToFileButton;
         TextBox saveToFileTextBox;
+        Settings Settings = Settings.Load();
         /// <summary>
         /// The key is opened writable because SetStartup adds and removes the value.
         /// </summary>

@@ -7,6 +7,7 @@ namespace QuikSnap
 {
     class Upload
     {
+        Settings Settings = Settings.Load();
 
         public void upload(String localdir, String filename)
         {
