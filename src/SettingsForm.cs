@@ -198,6 +198,8 @@ namespace QuikSnap
                 {
                 }
             }
+            // Written now: the restart kills this process, and Mono's registry writes only later.
+            rk.Flush();
         }
 
         private void ScreenCaptureShortcutBoxKeyDown(object sender, KeyEventArgs e)
