@@ -62,7 +62,7 @@ namespace QuikSnap.Tests
                 window.Show();
                 Support.PumpFor(500);
                 string[] before = Directory.GetFiles(Support.FtpFolder);
-                Support.Xdotool("mousemove 100 100 keydown ctrl key F5 keyup ctrl");
+                Support.Xdotool("windowfocus --sync " + window.Handle + " keydown ctrl key F5 keyup ctrl");
                 string file = Support.NewFile(Support.FtpFolder, before);
                 AssertUploaded(file, settings.Url, ImageFormat.Jpeg, new Size(320, 240));
                 Assert.Equal(File.ReadAllBytes(file), File.ReadAllBytes(Path.Combine(settings.SaveToFilePath, Path.GetFileName(file))));

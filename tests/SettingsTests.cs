@@ -54,8 +54,8 @@ namespace QuikSnap.Tests
                 Control box = Find(form, "windowCaptureShortcutBox");
                 box.Focus();
                 Support.PumpFor(300);
-                Support.Xdotool("mousemove " + (form.Left + 10) + " " + (form.Top + 10) + " keydown ctrl keydown ctrl keydown shift key 4 keyup shift keyup ctrl").WaitForExit();
-                Support.Pump(() => box.Text == "Ctrl+Shift+4");
+                Support.Xdotool("windowfocus --sync " + form.Handle + " keydown ctrl keydown ctrl keydown shift key 8 keyup shift keyup ctrl").WaitForExit();
+                Support.Pump(() => box.Text == "Ctrl+Shift+8");
                 Support.Xdotool("key F7").WaitForExit();
                 Support.Pump(() => box.Text == "F7");
 
