@@ -1,6 +1,7 @@
 using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
+using System.Linq;
 using System.Windows.Forms;
 using Xunit;
 
@@ -33,13 +34,29 @@ namespace QuikSnap.Tests
         }
 
         [Fact]
+        public void StartsHiddenWithATrayMenuThatOpensTheDialogs()
+        {
+            using (QuikSnap main = Start(Support.UploadSettings("FTP")))
+            {
+                Assert.False(main.Visible);
+                Menu.MenuItemCollection items = main.trayIcon.ContextMenu.MenuItems;
+                Assert.Equal(new[] { "Settings", "Check for Updates", "Exit" }, items.Cast<MenuItem>().Select(item => item.Text));
+                items[0].PerformClick();
+                items[1].PerformClick();
+                Form[] opened = Application.OpenForms.Cast<Form>().Where(form => form is SettingsForm || form is Update).ToArray();
+                Assert.Equal(2, opened.Length);
+                foreach (Form form in opened)
+                    form.Dispose();
+            }
+        }
+
+        [Fact]
         public void ScreenShortcutUploadsTheWholeScreenOverSftp()
         {
             Settings settings = Support.UploadSettings("SFTP (Recommended)");
             settings.Screenshortcut = "Ctrl+Shift+4";
             using (QuikSnap main = Start(settings))
             {
-                Assert.False(main.Visible);
                 string[] before = Directory.GetFiles(Support.SftpFolder);
                 Support.Xdotool("keydown ctrl+shift key 4 keyup ctrl+shift");
                 string file = Support.NewFile(Support.SftpFolder, before);
