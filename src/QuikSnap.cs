@@ -120,17 +120,20 @@ namespace QuikSnap
 
         void CaptureRegion()
         {
-            Region region = new Region();
-            region.ShowDialog();
             Image image;
-            try
+            // Disposing the form frees its screenshot, whichever way the selection ended.
+            using (Region region = new Region())
             {
-                image = region.CaptureRegion();
-            }
-            catch (ArgumentException)
-            {
-                // Escape, or a click without a drag, leaves no selection: nothing is taken.
-                return;
+                region.ShowDialog();
+                try
+                {
+                    image = region.CaptureRegion();
+                }
+                catch (ArgumentException)
+                {
+                    // Escape, or a click without a drag, leaves no selection: nothing is taken.
+                    return;
+                }
             }
             Save(image);
         }

@@ -67,11 +67,13 @@ namespace QuikSnap
 
         private void ScreenshotPaint(object sender, PaintEventArgs e)
         {
-            Pen p = new Pen(Color.Green);
-            p.Width = 5.0f;
-            if (drawing)
+            using (Pen p = new Pen(Color.Green))
             {
-                e.Graphics.DrawRectangle(Pens.Green, GetRectangle());
+                p.Width = 5.0f;
+                if (drawing)
+                {
+                    e.Graphics.DrawRectangle(Pens.Green, GetRectangle());
+                }
             }
         }
 
@@ -144,6 +146,10 @@ namespace QuikSnap
             if (disposing && components != null)
             {
                 components.Dispose();
+            }
+            if (disposing && img != null)
+            {
+                img.Dispose();
             }
             base.Dispose(disposing);
         }

@@ -133,7 +133,7 @@ namespace QuikSnap
         {
             // The local save folder and both check boxes are left out of this check, so an empty
             // save path is accepted.
-            object[] fieldsCheck = { formatComboBox.SelectedIndex.ToString(), urlBox.Text, protocolComboBox.SelectedIndex.ToString(), hostBox.Text, usernameBox.Text, passwordBox.Text, portBox.Text, pathBox.Text, screenCaptureShortcutBox.Text, windowCaptureShortcutBox.Text, regionCaptureShortcutBox.Text };
+            object[] fieldsCheck = { formatComboBox.SelectedItem, urlBox.Text, protocolComboBox.SelectedItem, hostBox.Text, usernameBox.Text, passwordBox.Text, portBox.Text, pathBox.Text, screenCaptureShortcutBox.Text, windowCaptureShortcutBox.Text, regionCaptureShortcutBox.Text };
             if (fieldsCheck.Any(v => v == null || v.Equals("")))
             {
                 MessageBox.Show("Not all fields have been completed.  Please try again.");
@@ -343,6 +343,7 @@ namespace QuikSnap
                 {
                     components.Dispose();
                 }
+                rk.Close();
             }
             base.Dispose(disposing);
         }

@@ -14,9 +14,15 @@ namespace QuikSnap
             if (Settings.Protocol.Equals("SFTP (Recommended)"))
             {
                 Sftp session = new Sftp(Settings.Host, Settings.Username, Settings.Password); // host username password
-                session.Connect(Int32.Parse(Settings.Port));
-                session.Put(localdir + "/" + filename, Settings.Path + "/" + filename); // source dest
-                session.Close();
+                try
+                {
+                    session.Connect(Int32.Parse(Settings.Port));
+                    session.Put(localdir + "/" + filename, Settings.Path + "/" + filename); // source dest
+                }
+                finally
+                {
+                    session.Close();
+                }
                 return;
             }
 

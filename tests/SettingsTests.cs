@@ -64,6 +64,12 @@ namespace QuikSnap.Tests
                 Assert.Equal("Not all fields have been completed.  Please try again.", message);
                 Assert.Equal(saved, File.GetLastWriteTimeUtc(file));
                 Assert.Equal("", Settings.Load().Windowshortcut);
+
+                // As when the stored format is in no list entry: none is selected, and OK asks again.
+                Find(form, "regionCaptureShortcutBox").Text = "F9";
+                ((ComboBox)Find(form, "formatComboBox")).SelectedIndex = -1;
+                Assert.Equal(message, Support.CloseMessageBox(() => ((Button)Find(form, "okButton")).PerformClick()));
+                Assert.Equal(saved, File.GetLastWriteTimeUtc(file));
             }
         }
     }

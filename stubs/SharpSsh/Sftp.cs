@@ -35,7 +35,9 @@ namespace Tamir.SharpSsh
 
         public void Close()
         {
-            client.Dispose();
+            // Upload closes the session even when Connect did not get as far as a client.
+            if (client != null)
+                client.Dispose();
         }
     }
 }
