@@ -19,7 +19,7 @@ namespace QuikSnap
             this.infoBox = new System.Windows.Forms.RichTextBox();
             this.infoLabel2 = new System.Windows.Forms.Label();
             this.noButton = new System.Windows.Forms.Button();
-            this.yesButon = new System.Windows.Forms.Button();
+            this.yesButton = new System.Windows.Forms.Button();
             this.downloadProgressBar = new System.Windows.Forms.ProgressBar();
             this.SuspendLayout();
             // 
@@ -59,15 +59,15 @@ namespace QuikSnap
             this.noButton.UseVisualStyleBackColor = true;
             this.noButton.Click += new System.EventHandler(this.NoButtonClick);
             // 
-            // yesButon
+            // yesButton
             // 
-            this.yesButon.Location = new System.Drawing.Point(15, 233);
-            this.yesButon.Name = "yesButon";
-            this.yesButon.Size = new System.Drawing.Size(75, 23);
-            this.yesButon.TabIndex = 4;
-            this.yesButon.Text = "Yes";
-            this.yesButon.UseVisualStyleBackColor = true;
-            this.yesButon.Click += new System.EventHandler(this.YesButtonClick);
+            this.yesButton.Location = new System.Drawing.Point(15, 233);
+            this.yesButton.Name = "yesButton";
+            this.yesButton.Size = new System.Drawing.Size(75, 23);
+            this.yesButton.TabIndex = 4;
+            this.yesButton.Text = "Yes";
+            this.yesButton.UseVisualStyleBackColor = true;
+            this.yesButton.Click += new System.EventHandler(this.YesButtonClick);
             // 
             // downloadProgressBar
             // 
@@ -82,7 +82,7 @@ namespace QuikSnap
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.ClientSize = new System.Drawing.Size(398, 268);
             this.Controls.Add(this.downloadProgressBar);
-            this.Controls.Add(this.yesButon);
+            this.Controls.Add(this.yesButton);
             this.Controls.Add(this.noButton);
             this.Controls.Add(this.infoLabel2);
             this.Controls.Add(this.infoBox);
@@ -97,7 +97,7 @@ namespace QuikSnap
         private System.Windows.Forms.RichTextBox infoBox;
         private System.Windows.Forms.Label infoLabel2;
         private System.Windows.Forms.Button noButton;
-        private System.Windows.Forms.Button yesButon;
+        private System.Windows.Forms.Button yesButton;
         private System.Windows.Forms.ProgressBar downloadProgressBar;
     }
 }

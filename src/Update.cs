@@ -37,7 +37,7 @@ namespace QuikSnap
 
         private void YesButtonClick(object sender, EventArgs e)
         {
-            yesButon.Enabled = false;
+            yesButton.Enabled = false;
             noButton.Enabled = false;
             String temppath = System.IO.Path.GetTempPath();
             string updateFolder = System.IO.Path.Combine(temppath, System.IO.Path.GetRandomFileName());
@@ -66,7 +66,7 @@ namespace QuikSnap
             if (e.Error != null || e.Cancelled)
             {
                 MessageBox.Show("The update could not be downloaded.");
-                yesButon.Enabled = true;
+                yesButton.Enabled = true;
                 noButton.Enabled = true;
                 return;
             }

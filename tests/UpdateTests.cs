@@ -33,7 +33,7 @@ namespace QuikSnap.Tests
                 using (Update update = new Update())
                 {
                     update.Show();
-                    Button yes = (Button)update.Controls.Find("yesButon", true)[0];
+                    Button yes = (Button)update.Controls.Find("yesButton", true)[0];
                     Button no = (Button)update.Controls.Find("noButton", true)[0];
                     Assert.Equal("The update could not be downloaded.", Support.CloseMessageBox(() => yes.PerformClick()));
                     Assert.True(yes.Enabled);
