@@ -19,11 +19,11 @@ namespace QuikSnap
         {
             InitializeComponent();
             string versionInfo = new WebClient().DownloadString(versionUrl);
-            string Info = new WebClient().DownloadString(infoUrl);
+            string info = new WebClient().DownloadString(infoUrl);
           
             
             infoBox.Text = versionInfo + Environment.NewLine;
-            infoBox.Text += Info;
+            infoBox.Text += info;
             
             
         }
@@ -54,12 +54,12 @@ namespace QuikSnap
 
         void DownloadProgressChanged(object sender, DownloadProgressChangedEventArgs e)
         {
-            double bytesIn = double.Parse(e.BytesReceived.ToString());
-            double totalBytes = double.Parse(e.TotalBytesToReceive.ToString());
+            double bytesIn = e.BytesReceived;
+            double totalBytes = e.TotalBytesToReceive;
             if (totalBytes <= 0)
                 return;
             double percentage = (bytesIn / totalBytes) * 100;
-            downloadProgressBar.Value = int.Parse(Math.Truncate(percentage).ToString());
+            downloadProgressBar.Value = (int)percentage;
         }
         void DownloadFileCompleted(object sender, AsyncCompletedEventArgs e)
         {
