@@ -31,23 +31,17 @@ namespace QuikSnap
             if (Settings.Protocol.Equals("FTP") )
             {
 
-                FtpWebRequest request = (FtpWebRequest)WebRequest.Create("ftp://" + Settings.Host + "/" + (Settings.Path) + "/" + filename); //  ftp://hostname/path/filename
+                FtpWebRequest request = (FtpWebRequest)WebRequest.Create("ftp://" + Settings.Host + "/" + Settings.Path + "/" + filename); //  ftp://hostname/path/filename
 
-                request.UseBinary = true;// same as set ype I
+                request.UseBinary = true;// same as TYPE I
                 request.Method = WebRequestMethods.Ftp.UploadFile;
                 request.Credentials = new NetworkCredential(Settings.Username, Settings.Password); // username/password
                 byte[] data = File.ReadAllBytes(localdir + "/" + filename); // full path
                 request.ContentLength = data.Length;
 
-                var outputStream = request.GetRequestStream();
-                try
+                using (var outputStream = request.GetRequestStream())
                 {
                     outputStream.Write(data, 0, data.Length);
-                }
-                finally
-                {
-                    if (outputStream != null)
-                        ((IDisposable)outputStream).Dispose();
                 }
 
                 FtpWebResponse response = (FtpWebResponse)request.GetResponse();
