@@ -1,9 +1,6 @@
 using System;
 using System.Drawing;
-using System.Windows;
 using System.Windows.Forms;
-using System.Windows.Input;
-using Screen = System.Windows.Forms.Screen;
 
 
 namespace QuikSnap

@@ -2,10 +2,8 @@ using System;
 using System.Windows.Forms;
 using Microsoft.Win32;
 using System.Diagnostics;
-using RestSharp;
 using System.Collections.Generic;
 using System.Linq;
-using System.IO;
 
 namespace QuikSnap
 {
