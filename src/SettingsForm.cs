@@ -183,7 +183,7 @@ namespace QuikSnap
             {
                 // The entry stores the current executable path, so it points to wherever the
                 // program ran from when settings were saved.
-                rk.SetValue("QuikSnap Personal", Application.ExecutablePath.ToString());
+                rk.SetValue("QuikSnap Personal", Application.ExecutablePath);
             }
             else
             {
